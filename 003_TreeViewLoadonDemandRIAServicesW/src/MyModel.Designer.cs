@@ -1,5 +1,8 @@
 #pragma warning disable 1591
 
+[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("SelfReferencingDatabaseModel", "MyDataTableMyDataTable", "MyDataTable", global::System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(TreeViewLoadonDemandRIAServices.Web.MyDataTable), "MyDataTable1", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TreeViewLoadonDemandRIAServices.Web.MyDataTable), true)]
+
 namespace TreeViewLoadonDemandRIAServices.Web
 {
     
