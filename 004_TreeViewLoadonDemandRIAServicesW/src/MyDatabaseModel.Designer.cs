@@ -1,4 +1,6 @@
 using System;
+[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("MyDatabaseModel", "FK_MyDataTableMyDataTable", "MyDataTables", global::System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(TreeViewLoadonDemandRIAServices.Web.MyDataTable), "MyDataTables1", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TreeViewLoadonDemandRIAServices.Web.MyDataTable), true)]
 namespace TreeViewLoadonDemandRIAServices.Web {
     public partial class MyDatabaseEntities : global::System.Data.Objects.ObjectContext {
         private global::System.Data.Objects.ObjectSet<MyDataTable> _MyDataTables;
