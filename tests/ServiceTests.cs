@@ -35,7 +35,7 @@ public sealed class Site : IDisposable
                 context.Load(context.GetMyDataTablesQuery());
                 return;
             }
-            catch (WebException) when (tries < 120)
+            catch (Exception) when (tries < 120)
             {
                 Thread.Sleep(500);
             }
