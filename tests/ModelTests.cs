@@ -1,15 +1,15 @@
-extern alias Model001;
-extern alias Model003;
+extern alias MyDatabaseModel;
+extern alias MyModel;
 using System;
 using System.Data;
 using System.IO;
 using System.Linq;
 using Mono.Data.Sqlite;
 using Xunit;
-using Entities001 = Model001::TreeViewLoadonDemandRIAServices.Web.MyDatabaseEntities;
-using Item001 = Model001::TreeViewLoadonDemandRIAServices.Web.MyDataTable;
-using Entities003 = Model003::TreeViewLoadonDemandRIAServices.Web.MyDatabase;
-using Item003 = Model003::TreeViewLoadonDemandRIAServices.Web.MyDataTable;
+using MyDatabaseEntities = MyDatabaseModel::TreeViewLoadonDemandRIAServices.Web.MyDatabaseEntities;
+using MyDatabaseEntitiesItem = MyDatabaseModel::TreeViewLoadonDemandRIAServices.Web.MyDataTable;
+using MyDatabase = MyModel::TreeViewLoadonDemandRIAServices.Web.MyDatabase;
+using MyDatabaseItem = MyModel::TreeViewLoadonDemandRIAServices.Web.MyDataTable;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -35,9 +35,9 @@ public class Database
 public class ModelTests : IClassFixture<Database>
 {
     [Fact]
-    public void Model001QueriesRootsAndLoadsChildrenLazily()
+    public void MyDatabaseModelQueriesRootsAndLoadsChildrenLazily()
     {
-        using (var db = new Entities001())
+        using (var db = new MyDatabaseEntities())
         {
             var roots = db.MyDataTables.Where(t => t.ParentID == null).ToList().OrderBy(t => t.ID).ToList();
             Assert.Equal(new[] { 1, 2, 3 }, roots.Select(t => t.ID));
@@ -48,18 +48,18 @@ public class ModelTests : IClassFixture<Database>
     }
 
     [Fact]
-    public void Model001SavesInsertEditAndDelete()
+    public void MyDatabaseModelSavesInsertEditAndDelete()
     {
-        using (var db = new Entities001())
+        using (var db = new MyDatabaseEntities())
         {
-            var item = Item001.CreateMyDataTable(101, "New");
+            var item = MyDatabaseEntitiesItem.CreateMyDataTable(101, "New");
             item.ParentID = 2;
             db.AddToMyDataTables(item);
             db.MyDataTables.First(t => t.ID == 9).Text = "Edited";
             db.DeleteObject(db.MyDataTables.First(t => t.ID == 8));
             db.SaveChanges();
         }
-        using (var db = new Entities001())
+        using (var db = new MyDatabaseEntities())
         {
             Assert.Equal("New", db.MyDataTables.First(t => t.ID == 101).Text);
             Assert.Equal("Edited", db.MyDataTables.First(t => t.ID == 9).Text);
@@ -68,20 +68,20 @@ public class ModelTests : IClassFixture<Database>
     }
 
     [Fact]
-    public void Model001RefusesADuplicateKey()
+    public void MyDatabaseModelRefusesADuplicateKey()
     {
-        using (var db = new Entities001())
+        using (var db = new MyDatabaseEntities())
         {
-            db.AddToMyDataTables(Item001.CreateMyDataTable(1, "Twice"));
+            db.AddToMyDataTables(MyDatabaseEntitiesItem.CreateMyDataTable(1, "Twice"));
             var error = Assert.Throws<UpdateException>(() => db.SaveChanges());
             Assert.Contains("UNIQUE", error.InnerException.Message);
         }
     }
 
     [Fact]
-    public void Model003QueriesRootsAndLoadsChildrenLazily()
+    public void MyModelQueriesRootsAndLoadsChildrenLazily()
     {
-        using (var db = new Entities003())
+        using (var db = new MyDatabase())
         {
             var roots = db.MyDataTables.Where(t => t.ParentID == null).ToList().OrderBy(t => t.ID).ToList();
             Assert.Equal(new[] { 1, 2, 3 }, roots.Select(t => t.ID));
@@ -91,18 +91,18 @@ public class ModelTests : IClassFixture<Database>
     }
 
     [Fact]
-    public void Model003SavesInsertEditAndDelete()
+    public void MyModelSavesInsertEditAndDelete()
     {
-        using (var db = new Entities003())
+        using (var db = new MyDatabase())
         {
-            var item = Item003.CreateMyDataTable(103, "New");
+            var item = MyDatabaseItem.CreateMyDataTable(103, "New");
             item.ParentID = 2;
             db.AddToMyDataTables(item);
             db.MyDataTables.First(t => t.ID == 7).Text = "Edited";
             db.DeleteObject(db.MyDataTables.First(t => t.ID == 10));
             db.SaveChanges();
         }
-        using (var db = new Entities003())
+        using (var db = new MyDatabase())
         {
             Assert.Equal("New", db.MyDataTables.First(t => t.ID == 103).Text);
             Assert.Equal("Edited", db.MyDataTables.First(t => t.ID == 7).Text);

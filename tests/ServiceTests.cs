@@ -18,7 +18,7 @@ public sealed class Site : IDisposable
     public Site()
     {
         var root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-        File.Delete(Path.Combine(root, "004_TreeViewLoadonDemandRIAServicesW/App_Data/MyDatabase.db"));
+        File.Delete(Path.Combine(root, "TreeViewLoadonDemandRIAServices.Web/App_Data/MyDatabase.db"));
         var listeners = new[] { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
         Array.ForEach(listeners, l => l.Start());
         var ports = listeners.Select(l => ((IPEndPoint)l.LocalEndpoint).Port).ToArray();

@@ -1,6 +1,7 @@
 // Stand-in for the WCF RIA Services client (System.ServiceModel.DomainServices.Client), which no package registry
-// serves: only the members that the client proxy of 002 and the example use, synchronous. WebDomainClient speaks the
-// plain XML over HTTP of the server stand-in's DomainServiceHttpModule (stubs/DomainServices.Server).
+// serves: only the members that the client proxy (TreeViewLoadonDemandRIAServices) and the example use, synchronous.
+// WebDomainClient speaks the plain XML over HTTP of the server stand-in's DomainServiceHttpModule
+// (stubs/DomainServices.Server).
 using System;
 using System.Collections;
 using System.Collections.Generic;
