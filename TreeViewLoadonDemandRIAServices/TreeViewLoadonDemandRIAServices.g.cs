@@ -177,13 +177,13 @@ namespace TreeViewLoadonDemandRIAServices.Web {
         }
         
         private bool FilterChildren(MyDataTable entity) {
-            return (((int?)(entity.ParentID) == this.ID) 
-                        && (((int?)(entity.ParentID)) != null));
+            return ((entity.ParentID == this.ID) 
+                        && (entity.ParentID != null));
         }
         
         private bool FilterParent(MyDataTable entity) {
-            return ((entity.ID == ((int?)(this.ParentID))) 
-                        && (((int?)(this.ParentID)) != null));
+            return ((entity.ID == this.ParentID) 
+                        && (this.ParentID != null));
         }
         
         /// <summary>
