@@ -1,5 +1,5 @@
 // Stand-in: an Entity Framework 4 provider that replaces SQL Server, which can't be had here, with SQLite
-// through Mono.Data.Sqlite. It turns the command trees that the jobs produce into SQLite SQL, every value a
+// through Mono.Data.Sqlite. It turns the command trees that the models produce into SQLite SQL, every value a
 // parameter. Registered in <system.data><DbProviderFactories> under the invariant name SqliteEntityProvider.
 using System;
 using System.Data.Common;
